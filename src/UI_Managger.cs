@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UI_Managger : MonoBehaviour {
+
+    public static UI_Managger Instance;
+    public GameObject Store;
+
+    void Awake() {
+        Instance = GetComponent<UI_Managger>();
+    }
+}
