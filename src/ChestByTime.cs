@@ -76,13 +76,12 @@ public class ChestByTime : MonoBehaviour
         else
         {
             System.TimeSpan difference = targetDate.Subtract(currentDate);
-            // Shows only the Hours component of the TimeSpan; whole days are left out, so 26 hours
-            // remaining shows as 2.
-            hours.text = difference.Hours.ToString();
+            // Shows the whole hours, so 26 hours remaining shows as 26.
+            hours.text = ((int)difference.TotalHours).ToString();
             min.text = difference.Minutes.ToString();
             sec.text = difference.Seconds.ToString();
 
-            string t = difference.Hours.ToString() + " : "+difference.Minutes.ToString() + " : " + difference.Seconds.ToString() ;
+            string t = ((int)difference.TotalHours).ToString() + " : "+difference.Minutes.ToString() + " : " + difference.Seconds.ToString() ;
             chestInfo.text = "Get " + rewardCash.ToString() + " cash in " + t +" .";
 
         }

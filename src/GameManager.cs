@@ -97,9 +97,7 @@ public class GameManager : MonoBehaviour {
         if (Enviroment){
             Enviroment.SetActive(true);
         }
-		// The spawn position follows the saved level, but the rotation comes from a random entry.
-		int rnd = UnityEngine.Random.Range(0, playerPositionPerLevel.Length);
-
+		// The spawn position and rotation follow the saved level.
 		player.transform.position = playerPositionPerLevel[PlayerPrefs.GetInt("level")].transform.position;
 		// From level 2 upward, the AI status is set one below the level, so levels 1 and 2 both
 		// pass 1.
@@ -109,7 +107,7 @@ public class GameManager : MonoBehaviour {
 			AISetting.ChangeAiStatus(PlayerPrefs.GetInt("level"));
 		}
 
-		player.transform.rotation = playerPositionPerLevel[rnd].transform.rotation;
+		player.transform.rotation = playerPositionPerLevel[PlayerPrefs.GetInt("level")].transform.rotation;
 
     }
 

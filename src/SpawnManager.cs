@@ -23,9 +23,9 @@ public class SpawnManager : MonoBehaviour
         yield return new WaitForSeconds(1f);
         do
     {
-        // Division binds first, so this is spawnTime / paperCount + factor. For example, 60/3 + 2
-        // = 22 gives a wait between 19 and 25 seconds. A paperCount of 0 gives infinity.
-        float newSpawnTime = spawnTime/paper.paperCount + 1f * factoreOfDecreaseSpawnTime;
+        // The wait shortens as papers are collected. For example, 60/(2 + 1) * 1 = 20 gives a wait
+        // between 17 and 23 seconds.
+        float newSpawnTime = spawnTime/(paper.paperCount + 1f) * factoreOfDecreaseSpawnTime;
         spawnTimeRange = new Vector2(newSpawnTime - 3f, newSpawnTime + 3f);
         
         Debug.Log("Spawn Time " + spawnTimeRange);
