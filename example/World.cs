@@ -58,7 +58,7 @@ public static class World
         GameObject stone = Make("Stone");
         stone.AddComponent<HDK_NormalDoor>();
         Set(stone.AddComponent<StoneChanger>(), "Gate", Animated("gate"), "Stone", Animated("rock"), "MissingStone", Make("MissingStone", false));
-        Set(gameManager, "Enviroment", Make("Enviroment"), "player", player, "playerPositionPerLevel", spawnPoints, "itemHolder", itemHolder,
+        Set(gameManager, "Enviroment", Make("Enviroment", false), "player", player, "playerPositionPerLevel", spawnPoints, "itemHolder", itemHolder,
             "audio_PickItem", Sound("pickSound"), "audio_DestroyITem", Sound("discardSound"), "audio_Placeitem", Sound("placeSound"), "audio_Click", Sound("clickSound"),
             "LevelComepete", Make("LevelComepete", false), "Map", Make("Map"), "door1", Add<HDK_NormalDoor>("door1").gameObject,
             "wood1", Make("wood1"), "wood2", Make("wood2", false), "plank", Add<PlankScript>("plank").gameObject, "Stone", stone,

@@ -288,7 +288,7 @@ namespace UnityEngine
         public static void Play()
         {
             running = true;
-            foreach (GameObject g in scene.ToList())
+            foreach (GameObject g in scene.Where(g => g.activeSelf).ToList())
             {
                 if (g.activeSelf) Wake(g);
             }
