@@ -32,9 +32,9 @@ static void Play(string[] words)
     switch (words[0])
     {
         case "wait": PlayerLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-        case "tap": PlayerLoop.Tap(Find(words[1])); break;
+        case "tap": PlayerLoop.Tap(Find(words[1])); PlayerLoop.Run(Time.deltaTime); break;
         case "look": Find("enemy").GetComponent<Renderer>().isVisible = words[1] == "on"; break;
-        case "press": Press(Find(words[1]), words[2], words.Skip(3).ToArray()); break;
+        case "press": Press(Find(words[1]), words[2], words.Skip(3).ToArray()); PlayerLoop.Run(Time.deltaTime); break;
         default: throw new ArgumentException("unknown command " + words[0]);
     }
 }
