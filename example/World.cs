@@ -13,7 +13,7 @@ public static class World
         return g;
     }
 
-    static T Add<T>(string name, bool active = true) where T : Component, new() => Make(name, active).AddComponent<T>();
+    static T Add<T>(string name) where T : Component, new() => Make(name).AddComponent<T>();
 
     // Fills a component's inspector fields from name, value pairs.
     static T Set<T>(T c, params object[] fields) where T : Component
