@@ -90,7 +90,7 @@ public class ItemHolder : MonoBehaviour {
 
     void SpawnItem(ItemPrefData itemData) {
         // PrefabIndex must be a valid index into Items.
-        GameObject itemSpawned = (GameObject)Instantiate(Items[itemData.PrefabIndex], itemData.position, new Quaternion());
+        GameObject itemSpawned = Instantiate(Items[itemData.PrefabIndex], itemData.position, new Quaternion());
         itemSpawned.transform.eulerAngles = itemData.rotation;
         itemSpawned.GetComponent<item>().prefsData = itemData;
         // Passing false places the restored item without going back through AddItemsInEnviroment.

@@ -33,7 +33,7 @@ public class PlaceItem : MonoBehaviour {
         if (Constants.Coins >= itemPrice)
         {
             Constants.Coins -= itemPrice;
-            spawnedItem = (GameObject)Instantiate(itemToPlace, transform.position, Quaternion.Euler(itemToPlace.GetComponent<item>().rotation));
+            spawnedItem = Instantiate(itemToPlace, transform.position, Quaternion.Euler(itemToPlace.GetComponent<item>().rotation));
             spawnedItem.GetComponent<item>().SetData(transform);
         }
         else

@@ -14,7 +14,7 @@ public class csPrefebMake : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        _MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity) as Transform;
+        _MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity);
         _MakePrefeb.transform.parent = transform;
     }
 
@@ -36,7 +36,7 @@ public class csPrefebMake : MonoBehaviour
         {
             if (!_MakePrefeb)
             {
-                _MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity) as Transform;
+                _MakePrefeb = Instantiate(MakePrefeb, transform.position, Quaternion.identity);
                 _MakePrefeb.transform.parent = transform;
             } 
         }
