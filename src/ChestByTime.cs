@@ -29,17 +29,16 @@ public class ChestByTime : MonoBehaviour
         // On first run, the chest unlocks timeInHours after now.
         if (!PlayerPrefs.HasKey("UnlockChestTime"))
         {
-            System.DateTime currentDate1 = System.DateTime.Now;
+            System.DateTime unlockDate = System.DateTime.Now;
             // Add the time u want the chest to unlock after
-            currentDate1 = currentDate1.AddHours(timeInHours); //u can modify it in minutes , seconds,days ,hours , and so on
+            unlockDate = unlockDate.AddHours(timeInHours); //u can modify it in minutes , seconds,days ,hours , and so on
             // Stored as DateTime.ToBinary in text form, because PlayerPrefs has no 64-bit type.
-            // Line 263 parses it back.
-            PlayerPrefs.SetString("UnlockChestTime", currentDate1.ToBinary().ToString());
-            Debug.Log(currentDate1.ToString());
+            // It is parsed back just below.
+            PlayerPrefs.SetString("UnlockChestTime", unlockDate.ToBinary().ToString());
+            Debug.Log(unlockDate.ToString());
         }
 
-        long temp = System.Convert.ToInt64(PlayerPrefs.GetString("UnlockChestTime"));
-        targetDate = System.DateTime.FromBinary(temp);
+        targetDate = System.DateTime.FromBinary(System.Convert.ToInt64(PlayerPrefs.GetString("UnlockChestTime")));
         lockedObject.SetActive(true);
         unlockedObject.SetActive(false);
         StartCoroutine(Timer());
@@ -49,20 +48,20 @@ public class ChestByTime : MonoBehaviour
         // Nothing here checks that the chest is unlocked; the reward depends on the caller showing
         // unlockedObject only after the time has passed.
         Constants.Coins += rewardCash;
-        System.DateTime currentDate1 = System.DateTime.Now;
+        System.DateTime unlockDate = System.DateTime.Now;
             // Add the time u want the chest to unlock after
-            currentDate1 = currentDate1.AddHours(timeInHours); //u can modify it in minutes , seconds,days ,hours , and so on
-            PlayerPrefs.SetString("UnlockChestTime", currentDate1.ToBinary().ToString());
+            unlockDate = unlockDate.AddHours(timeInHours); //u can modify it in minutes , seconds,days ,hours , and so on
+            PlayerPrefs.SetString("UnlockChestTime", unlockDate.ToBinary().ToString());
 
-        targetDate = currentDate1;
+        targetDate = unlockDate;
         lockedObject.SetActive(true);
         unlockedObject.SetActive(false);
-        // CompairTime stops all coroutines once the chest unlocks, so the timer is restarted here.
+        // CompareTime stops all coroutines once the chest unlocks, so the timer is restarted here.
         StartCoroutine(Timer());
     }
 
 
-    void CompairTime()
+    void CompareTime()
     {
         currentDate = System.DateTime.Now;
         if (targetDate < currentDate)
@@ -81,8 +80,8 @@ public class ChestByTime : MonoBehaviour
             min.text = difference.Minutes.ToString();
             sec.text = difference.Seconds.ToString();
 
-            string t = ((int)difference.TotalHours).ToString() + " : "+difference.Minutes.ToString() + " : " + difference.Seconds.ToString() ;
-            chestInfo.text = "Get " + rewardCash.ToString() + " cash in " + t +" .";
+            string timeLeft = ((int)difference.TotalHours).ToString() + " : "+difference.Minutes.ToString() + " : " + difference.Seconds.ToString() ;
+            chestInfo.text = "Get " + rewardCash.ToString() + " cash in " + timeLeft +" .";
 
         }
     }
@@ -91,7 +90,7 @@ public class ChestByTime : MonoBehaviour
     {
         do
         {
-            CompairTime();
+            CompareTime();
             yield return new WaitForSeconds(1f);
         } while (true);
        
