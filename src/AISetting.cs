@@ -13,35 +13,35 @@ public class AISetting : MonoBehaviour {
 	/// <summary>
 	/// Shared with the static method; the last AISetting to run Awake sets it.
 	/// </summary>
-	private static AISetting instence;
+	private static AISetting instance;
 
 	private void Awake(){
-		instence = GetComponent<AISetting> ();
+		instance = GetComponent<AISetting> ();
 	}
 
 
 
-	private void setInstence(){
-		instence = GameObject.FindObjectOfType<AISetting> ();
+	private void setInstance(){
+		instance = GameObject.FindObjectOfType<AISetting> ();
 	}
 
 
 
 	public static void ChangeAiStatus(int wayPointNetworkNumber){
 	
-		if (instence == null) {
+		if (instance == null) {
 			AISetting aiSetting = new AISetting ();
-			aiSetting.setInstence ();
+			aiSetting.setInstance ();
 		}
 
 		// The number must be a zero-based index within waypointNetwork's length.
-		instence.aiObject._waypointNetwork = instence.waypointNetwork[wayPointNetworkNumber];
+		instance.aiObject._waypointNetwork = instance.waypointNetwork[wayPointNetworkNumber];
 
 	}
 
 	public void ChangeAiStatusFromui(int wayPointNetworkNumber){
 	
-		instence.aiObject._waypointNetwork = instence.waypointNetwork[wayPointNetworkNumber];
+		instance.aiObject._waypointNetwork = instance.waypointNetwork[wayPointNetworkNumber];
 
 	}
 
