@@ -44,8 +44,8 @@ public class GameManager : MonoBehaviour {
 	private bool stone1 = true;
 	private bool stone1counter = true;
 
-	private bool lasotdoorbool1 = true;
-	private bool lasotdoorbool2 = true;
+	private bool lastDoorBool1 = true;
+	private bool lastDoorBool2 = true;
 
 	public GameObject gcBool;
 
@@ -157,9 +157,9 @@ public class GameManager : MonoBehaviour {
 
 		
 		// task 4
-		if(gcBool.GetComponent<LastDoor>().GameComeplete && (LastDoor.GetComponent<HDK_NormalDoor>().TypeOfSafe == SafeMode.Open) && lasotdoorbool1 && lasotdoorbool2 ){
+		if(gcBool.GetComponent<LastDoor>().GameComeplete && (LastDoor.GetComponent<HDK_NormalDoor>().TypeOfSafe == SafeMode.Open) && lastDoorBool1 && lastDoorBool2 ){
 			
-			lasotdoorbool2 = false;
+			lastDoorBool2 = false;
 
 			// Completion counts only from level 4. Progress then resets to 0, so the next session
 			// starts over.
